@@ -1,5 +1,8 @@
 using Acr.UserDialogs;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+[assembly: XamlCompilation(XamlCompilationOptions.Compile)]
 
 namespace BrareVik
 {

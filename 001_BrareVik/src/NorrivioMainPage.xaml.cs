@@ -63,20 +63,14 @@ namespace BrareVik
                     if (t.Hours < 0)
                     {
                         stopcounter = true;
-                    }else{
-                        stopcounter = false;
                     }
                     if (t.Minutes < 0)
                     {
                         stopcounter = true;
-                    }else{
-                        stopcounter = false;
                     }
                     if (t.Seconds < 0)
                     {
                         stopcounter = true;
-                    }else{
-                        stopcounter = false;
                     }
 
                     // The labels are filled at once, so the first second does not show the

@@ -2,7 +2,9 @@ using BrareVik.Droid.NorrivioService;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Xamarin.Forms;
 
+[assembly: Dependency(typeof(BrareVik.Droid.ServiceMethods))]
 namespace BrareVik.Droid
 {
     /// <summary>
@@ -14,7 +16,9 @@ namespace BrareVik.Droid
         NorrivioService.Services service;
         public ServiceMethods()
         {
-            this.service = new Services();
+            // NORRIVIO_SERVICE_URL, where set, points the proxy at another address of the service.
+            string url = System.Environment.GetEnvironmentVariable("NORRIVIO_SERVICE_URL");
+            this.service = url == null ? new Services() : new Services(url);
         }
         /// <summary>
         /// Nothing is awaited inside, so the SOAP call blocks the calling thread and the returned
