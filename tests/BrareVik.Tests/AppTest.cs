@@ -139,6 +139,8 @@ namespace BrareVik.Tests
             });
         }
 
+        protected static string Html(Page page) => Host.Invoke(() => ((HtmlWebViewSource)page.FindByName<WebView>("frame").Source).Html);
+
         protected static void Tap(Page page, string name) => Tap(Named<View>(page, name));
 
         /// <summary>

@@ -14,8 +14,6 @@ namespace BrareVik.Tests
             return WaitForPage<MainEventPage>();
         }
 
-        static string Html(Page page) => Host.Invoke(() => ((HtmlWebViewSource)page.FindByName<WebView>("frame").Source).Html);
-
         [Fact]
         public void TopEventOpensWithItsVenueColourAndIconsAndBackReturns()
         {

@@ -58,7 +58,7 @@ namespace BrareVik.Tests
 
             Tap(WithText(Row(list, 0), " Περιγραφή "));
             var overview = WaitForPage<SessionOverviewPage>();
-            Assert.Equal("<p>Νέες θεραπείες για την καρδιά.</p>", Host.Invoke(() => ((HtmlWebViewSource)overview.FindByName<WebView>("frame").Source).Html));
+            Assert.Equal("<p>Νέες θεραπείες για την καρδιά.</p>", Html(overview));
             Back(overview);
 
             Tap(WithText(Row(list, 1), " Περιγραφή "));

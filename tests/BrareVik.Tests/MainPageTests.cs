@@ -57,7 +57,7 @@ namespace BrareVik.Tests
 
                 Tap(page, "Label2Tablet");
                 Tap(page, "eventTitle");
-                Assert.Equal(22, WaitForPage<MainEventPage>().BindingContext is ConferenceClass.BriveBexEventList e ? e.ID : 0);
+                Assert.Equal("Τρία χρόνια συνεδρίων", Text(WaitForPage<MainEventPage>(), "TabletLabel5"));
             }
             finally
             {
