@@ -2,17 +2,22 @@
 // what Android and MainActivity do for the app, and no more. It gives Xamarin.Forms its platform
 // services on one main loop, shows each page as it is pushed or popped, prints the loading dialog,
 // the alerts (answered with their cancel button) and the links it would open, and starts the real
-// App. The Android head's ServiceMethods and SOAP proxy are compiled in.
+// App, keeping its Properties between runs. The Android head's ServiceMethods and SOAP proxy are
+// compiled in.
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using Newtonsoft.Json;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 
 [assembly: Dependency(typeof(BrareVik.Droid.SystemResources))]
+[assembly: Dependency(typeof(BrareVik.Droid.PropertiesStore))]
 namespace BrareVik.Droid
 {
     public static class Host
@@ -23,8 +28,24 @@ namespace BrareVik.Droid
         static void Main()
         {
             Console.OutputEncoding = new UTF8Encoding(false);
+            var stopped = new ManualResetEventSlim();
+            Console.CancelKeyPress += (sender, e) =>
+            {
+                e.Cancel = true;
+                stopped.Set();
+            };
             Start();
-            Thread.Sleep(Timeout.Infinite);
+            stopped.Wait();
+            Sleep();
+        }
+
+        /// <summary>
+        /// Sends the app to sleep on the main loop, as Android does when it leaves the screen, and
+        /// waits until its properties are saved.
+        /// </summary>
+        public static void Sleep()
+        {
+            Invoke(() => Application.Current.SendSleepAsync()).Wait();
         }
 
         /// <summary>
@@ -215,6 +236,29 @@ namespace BrareVik.Droid
         public Task<System.IO.Stream> OpenFileAsync(string path, System.IO.FileMode mode, System.IO.FileAccess access) => throw new NotSupportedException();
 
         public Task<System.IO.Stream> OpenFileAsync(string path, System.IO.FileMode mode, System.IO.FileAccess access, System.IO.FileShare share) => throw new NotSupportedException();
+    }
+
+    /// <summary>
+    /// Keeps the app's Properties in one file beside the host's exe, as Android keeps them between
+    /// runs: read when the app first asks for them, written when it is sent to sleep.
+    /// </summary>
+    public class PropertiesStore : IDeserializer
+    {
+        public static readonly string FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "properties.json");
+
+        public Task<IDictionary<string, object>> DeserializePropertiesAsync()
+        {
+            IDictionary<string, object> properties = File.Exists(FileName)
+                ? JsonConvert.DeserializeObject<Dictionary<string, object>>(File.ReadAllText(FileName))
+                : new Dictionary<string, object>();
+            return Task.FromResult(properties);
+        }
+
+        public Task SerializePropertiesAsync(IDictionary<string, object> properties)
+        {
+            File.WriteAllText(FileName, JsonConvert.SerializeObject(properties));
+            return Task.CompletedTask;
+        }
     }
 
     public class SystemResources : ISystemResourcesProvider

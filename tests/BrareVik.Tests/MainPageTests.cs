@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using BrareVik.Droid;
 using Xamarin.Forms;
 using Xunit;
@@ -87,6 +88,27 @@ namespace BrareVik.Tests
             Tap(page, "menu2label");
             WaitFor(() => page.FindByName<Label>("menu2label").Text == "ΕΛ");
             Assert.Equal("Η υγεία στο επίκεντρο", Text(page, "eventTitle"));
+        }
+
+        [Fact]
+        public void LanguageIsKeptForTheNextStartOnceTheAppHasSlept()
+        {
+            var page = StartApp();
+            Tap(page, "menu2label");
+            WaitFor(() => page.FindByName<Label>("menu2label").Text == "EN");
+            try
+            {
+                Host.Sleep();
+                page = StartApp();
+
+                Assert.Contains("Loading: Loading application", Output);
+                Assert.Equal("EN", Text(page, "menu2label"));
+                Assert.Equal("Health at the centre", Text(page, "eventTitle"));
+            }
+            finally
+            {
+                File.Delete(PropertiesStore.FileName);
+            }
         }
 
         [Fact]
