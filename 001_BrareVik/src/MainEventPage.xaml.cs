@@ -95,10 +95,9 @@ namespace BrareVik
             if (Application.Current.Properties["Language"].ToString() == "EN")
             {
 
-                // Whether to use the event's own hotel text in either language depends on the
-                // Greek name alone. In English an event with HotelNameEL set but no HotelNameEN
-                // shows null labels.
-                if (CurrentEvent.HotelNameEL != null)
+                // Whether to use the event's own hotel text depends on the name in the shown
+                // language; without it the default venue is shown.
+                if (CurrentEvent.HotelNameEN != null)
                 {
                     TabletLabel3.Text = CurrentEvent.HotelNameEN;
                     TabletLabel4.Text = CurrentEvent.HotelAddressEN;

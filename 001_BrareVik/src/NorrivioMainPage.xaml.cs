@@ -52,10 +52,11 @@ namespace BrareVik
                                                      ViewModel.MainSetUpValues.TopEventEnding.Hour, ViewModel.MainSetUpValues.TopEventEnding.Minute, ViewModel.MainSetUpValues.TopEventEnding.Second);
 
                     // The parts of a TimeSpan share its sign. An end 1 day 2 hours ahead gives
-                    // Days 1 and Hours 2. An end already passed gives negative parts.
+                    // Days 1 and Hours 2. An end already passed gives a negative span, whose
+                    // parts all read zero when it passed less than a second ago.
                     TimeSpan t = enddate.Subtract(DateTime.Now);
 
-                    if(t.Days < 0){
+                    if(t < TimeSpan.Zero){
                         stopcounter = true;
                     }else{
                         stopcounter = false;

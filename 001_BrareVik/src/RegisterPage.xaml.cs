@@ -25,7 +25,7 @@ namespace BrareVik
             };
 
             // The title is appended unchanged as the eventLib query value.
-            frame.Source = "http://events.example/registrationframe.aspx?eventLib="+title;
+            frame.Source = "https://events.example/registrationframe.aspx?eventLib="+title;
         }
 
         void NavBack(object sender, EventArgs e)

@@ -89,10 +89,12 @@ namespace BrareVik
 			if (e == null)
 				return;
 
-			// Opens Site, not URL. It must be an absolute URI or the Uri constructor throws.
+			// Opens Site, not URL. A Site that is missing or not an absolute URI opens nothing.
 			var mItem = ((ListView)sender).SelectedItem as Item1;
 			string Key = mItem.Site;
-			Device.OpenUri (new Uri (Key));
+			Uri site;
+			if (Uri.TryCreate (Key, UriKind.Absolute, out site))
+				Device.OpenUri (site);
 			((ListView)sender).SelectedItem = null;
 		}
 	}

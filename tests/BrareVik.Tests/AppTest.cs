@@ -70,16 +70,25 @@ namespace BrareVik.Tests
         }
 
         /// <summary>
-        /// Starts the app as a new process would: the shared view model starts empty.
+        /// Starts the app as a new process would: the shared view model starts empty. A busy main loop
+        /// holds the events it loads back until holdMainLoopUntil (UTC), once the loop runs.
         /// </summary>
-        protected static NorrivioMainPage StartApp()
+        protected static NorrivioMainPage StartApp(DateTime holdMainLoopUntil = default)
         {
             ViewModel.ConferenceList = null;
             ViewModel.LanguageValue = null;
             ViewModel.FirstOpen = false;
             ViewModel.Reversed = false;
             output.Clear();
-            Host.Start();
+            if (holdMainLoopUntil == default)
+                Host.Start();
+            else
+                Host.Invoke(() =>
+                {
+                    Host.Start();
+                    while (DateTime.UtcNow < holdMainLoopUntil)
+                        Thread.Sleep(10);
+                });
             WaitForOutput("Loading hidden");
             return (NorrivioMainPage)Current;
         }

@@ -128,7 +128,7 @@ namespace BrareVik.Tests
             Tap(page, "registerBtn");
 
             var register = WaitForPage<RegisterPage>();
-            Assert.Equal("http://events.example/registrationframe.aspx?eventLib=summit2099", Host.Invoke(() => ((UrlWebViewSource)register.FindByName<WebView>("frame").Source).Url));
+            Assert.Equal("https://events.example/registrationframe.aspx?eventLib=summit2099", Host.Invoke(() => ((UrlWebViewSource)register.FindByName<WebView>("frame").Source).Url));
             Assert.Contains("Loading: Παρακαλώ περιμένετε ...", Output);
         }
 

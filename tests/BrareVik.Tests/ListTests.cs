@@ -97,10 +97,13 @@ namespace BrareVik.Tests
             var list = Loaded(OpenFromEvent<SponsorsPage>("eventTitle", "SponsorsGrid"));
             var groups = Items(list).Cast<GroupedSponsorModel>().ToArray();
 
-            Assert.Equal(new[] { "Gold Sponsors: Aegean Data, Orion Labs", "Silver Sponsors: Kyma Bank" }, groups.Select(g => g.LongName + ": " + string.Join(", ", g.Select(s => s.SponsorName))));
+            Assert.Equal(new[] { "Gold Sponsors: Aegean Data, Orion Labs", "Silver Sponsors: Delta Print, Kyma Bank" }, groups.Select(g => g.LongName + ": " + string.Join(", ", g.Select(s => s.SponsorName))));
 
             Host.Invoke(() =>
             {
+                // A sponsor without a Site opens nothing.
+                list.SelectedItem = groups[1][0];
+                list.NotifyRowTapped(1, 0, null);
                 list.SelectedItem = groups[0][1];
                 list.NotifyRowTapped(0, 1, null);
             });

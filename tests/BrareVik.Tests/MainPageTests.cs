@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using BrareVik.Droid;
 using Xamarin.Forms;
 using Xunit;
@@ -63,6 +65,31 @@ namespace BrareVik.Tests
             finally
             {
                 StartService();
+            }
+        }
+
+        [Fact]
+        public void AnEventThatExpiredUnderASecondBeforeLoadingShowsZerosAndNoCountdown()
+        {
+            var expiry = DateTime.UtcNow.AddSeconds(4);
+            expiry = expiry.AddTicks(-(expiry.Ticks % TimeSpan.TicksPerSecond));
+            var data = Path.GetTempFileName();
+            File.WriteAllText(data, "{ \"Events\": [ { \"ID\": 1, \"StartDate\": \"2020-01-01T09:00:00\", \"ExpirationDate\": \""
+                + expiry.ToString("yyyy-MM-dd'T'HH:mm:ss'Z'", CultureInfo.InvariantCulture) + "\", \"Attachments\": \"https://events.example/img/expo.png\" } ], \"Sites\": {} }");
+            StartService(data);
+            try
+            {
+                StartApp();
+                var page = StartApp(expiry.AddMilliseconds(300));
+
+                // Past the first tick of a countdown, had one started.
+                Thread.Sleep(1500);
+                Assert.Equal(new[] { "0", "0", "0", "0" }, new[] { Text(page, "DaysLabel"), Text(page, "HrsLabel"), Text(page, "MinLabel"), Text(page, "SecLabel") });
+            }
+            finally
+            {
+                StartService();
+                File.Delete(data);
             }
         }
 
