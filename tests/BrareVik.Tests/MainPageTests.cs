@@ -11,6 +11,8 @@ namespace BrareVik.Tests
     [Collection("App")]
     public class MainPageTests : AppTest
     {
+        static string[] Countdown(Page page) => new[] { Text(page, "DaysLabel"), Text(page, "HrsLabel"), Text(page, "MinLabel"), Text(page, "SecLabel") };
+
         [Fact]
         public void StartShowsTheNextEventItsCountdownAndTheSecondEvent()
         {
@@ -55,7 +57,7 @@ namespace BrareVik.Tests
                 var page = StartApp();
 
                 Assert.Equal("Τρία χρόνια συνεδρίων", Text(page, "eventTitle"));
-                Assert.Equal(new[] { "0", "0", "0", "0" }, new[] { Text(page, "DaysLabel"), Text(page, "HrsLabel"), Text(page, "MinLabel"), Text(page, "SecLabel") });
+                Assert.Equal(new[] { "0", "0", "0", "0" }, Countdown(page));
                 Assert.Equal("Δεν έχει οριστεί επόμενο συνέδριο.", Text(page, "Label2Tablet"));
 
                 Tap(page, "Label2Tablet");
@@ -79,12 +81,12 @@ namespace BrareVik.Tests
             StartService(data);
             try
             {
-                StartApp();
+                StartApp(); // the main loop runs before it is held
                 var page = StartApp(expiry.AddMilliseconds(300));
 
                 // Past the first tick of a countdown, had one started.
                 Thread.Sleep(1500);
-                Assert.Equal(new[] { "0", "0", "0", "0" }, new[] { Text(page, "DaysLabel"), Text(page, "HrsLabel"), Text(page, "MinLabel"), Text(page, "SecLabel") });
+                Assert.Equal(new[] { "0", "0", "0", "0" }, Countdown(page));
             }
             finally
             {
