@@ -145,13 +145,13 @@ namespace BrareVik
 			{
 				// With nothing unexpired, the event with the greatest ExpirationDate string is
 				// shown. The list must hold at least one event.
-				var notExpirded = ConferenceList.BriveBexEventList.OrderBy(item => item.ExpirationDate).ToList();
-				mm.TopEventTitle = notExpirded[notExpirded.Count -1].DisplayedConference;
-				mm.TopEventTime = notExpirded[notExpirded.Count -1].DisplayedTime + "\n" + notExpirded[notExpirded.Count -1].DisplayedDate;
-				mm.TopEventEnding = DateTime.Parse(notExpirded[notExpirded.Count -1].ExpirationDate, new System.Globalization.CultureInfo("en-CA")).ToLocalTime();
-				mm.TopEventColor = notExpirded[notExpirded.Count -1].AppColor;
-				mm.TopEventID = notExpirded[notExpirded.Count -1].ID;
-				mm.TopImage = notExpirded[notExpirded.Count -1].Attachments.Split (';') [0];
+				var expired = ConferenceList.BriveBexEventList.OrderBy(item => item.ExpirationDate).ToList();
+				mm.TopEventTitle = expired[expired.Count -1].DisplayedConference;
+				mm.TopEventTime = expired[expired.Count -1].DisplayedTime + "\n" + expired[expired.Count -1].DisplayedDate;
+				mm.TopEventEnding = DateTime.Parse(expired[expired.Count -1].ExpirationDate, new System.Globalization.CultureInfo("en-CA")).ToLocalTime();
+				mm.TopEventColor = expired[expired.Count -1].AppColor;
+				mm.TopEventID = expired[expired.Count -1].ID;
+				mm.TopImage = expired[expired.Count -1].Attachments.Split (';') [0];
 
 			}
 			if (TopTwoNotExpired.Count > 1) {
@@ -248,8 +248,8 @@ namespace BrareVik
 		{
 			if(value != null)
 			{
-				WS Sxolio = value as WS;
-				return Sxolio.StartTime+ "-" + Sxolio.EndTime;
+				WS workshop = value as WS;
+				return workshop.StartTime+ "-" + workshop.EndTime;
 			}
 			return string.Empty;
 		}

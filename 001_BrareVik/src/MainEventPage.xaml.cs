@@ -39,23 +39,23 @@ namespace BrareVik
             // still keeps the icon, and tapping it would fail in new Uri.
             if (CurrentEvent.Facebook == null)
             {
-                facebookIcon.Source = (FileImageSource)null;
+                facebookIcon.Source = null;
             }
             if (CurrentEvent.Twitter == null)
             {
-                twitterIcon.Source = (FileImageSource)null;
+                twitterIcon.Source = null;
             }
             if (CurrentEvent.Instagram == null)
             {
-                instagramIcon.Source = (FileImageSource)null;
+                instagramIcon.Source = null;
             }
             if (CurrentEvent.Youtube == null)
             {
-                youtubeIcon.Source = (FileImageSource)null;
+                youtubeIcon.Source = null;
             }
             if (CurrentEvent.LinkedIn == null)
             {
-                linkedinIcon.Source = (FileImageSource)null;
+                linkedinIcon.Source = null;
             }
 
             // Stored on the shared ViewModel so pages opened from here can use this event's color.

@@ -92,7 +92,7 @@ namespace BrareVik
         // Button OnClickEvent Handlers -> Navigate to the page that corresponds to the Pressed Button.
 
         // Overview Button Pressed -> Navigate to the Overview Page
-        void ΒtnOverview_Clicked(object sender, EventArgs e)
+        void BtnOverview_Clicked(object sender, EventArgs e)
         {
             Button i = (Button)sender;
             // A CommandParameter that is not a Session yields null here and makes the next line
